@@ -1,0 +1,10 @@
+namespace Construction.BatchCreateMap
+{
+    /// <summary>
+    /// 网格化算法。
+    /// </summary>
+    public enum ModelCreateType
+    {
+        XY = 0
+    }
+}
