@@ -230,8 +230,7 @@ namespace Construction.BatchCreateMap
             IsConverType = other.IsConverType;
             ConvergentFillValue = other.ConvergentFillValue;
             ConvergentRadius = other.ConvergentRadius;
-            // M and N are not copied, so a clone keeps their defaults even when the source had
-            // values from a file.
+            // M and N follow from XStep and YStep above.
             IsAddSlantWell = other.IsAddSlantWell;
             IsOutLineZ = other.IsOutLineZ;
             OutLineZ = other.OutLineZ; 
@@ -311,18 +310,6 @@ namespace Construction.BatchCreateMap
                 Smooth = Convert.ToInt32(smooth);
             }
 
-            string M = file["pages"]["m"];
-            if (M.Length > 0)
-            {
-                this.M = Convert.ToInt32(M);
-            }
-
-            string N = file["pages"]["n"];
-            if (N.Length > 0)
-            {
-                this.N = Convert.ToInt32(N);
-            }
-
             string times = file["pages"]["times"];
             if (times.Length > 0)
             {
@@ -381,6 +368,18 @@ namespace Construction.BatchCreateMap
                 {
                     YMax = double.NaN;
                 }
+            }
+
+            string M = file["pages"]["m"];
+            if (M.Length > 0)
+            {
+                this.M = Convert.ToInt32(M);
+            }
+
+            string N = file["pages"]["n"];
+            if (N.Length > 0)
+            {
+                this.N = Convert.ToInt32(N);
             }
 
             string zmin = file["pages"]["zmin"];
@@ -671,7 +670,7 @@ namespace Construction.BatchCreateMap
                 // are written by name, which ReadData matches as text. The space before "=" on
                 // some keys is trimmed by the ini parser. Numbers use the current culture, so a
                 // comma decimal separator would not parse back.
-                string headstr = string.Format("[pages]\r\ninput={0}\r\noutput={1}\r\nfaultage={2}\r\noutline={3}\r\ncontour={4}\r\nsmooth={5}\r\nm={6}\r\nn={7}\r\ntimes={8}\r\nxmin={9}\r\nymin={10}\r\nxmax={11}\r\nymax={12}\r\nauto={13}\r\nzmin={14}\r\nzmax={15}\r\n[curve]\r\ncurveSpace={16}\r\nlableSpace={17}\r\noutType ={18}\r\noutMinValue ={19}\r\noutMaxValue ={20} \r\nIsOutLineZ ={21}\r\nOutLineZ ={22}\r\n[model]\r\noutType ={23}\r\noutMinValue ={24}\r\noutMaxValue ={25} \r\n[other]\r\ncreateType={26}\r\n\r\nIsAddSlantWell={27}\r\n[conver]\r\nconverType={28}\r\nconvergentFillValue ={29}\r\nconvergentRadius ={30}", Input, Output, Faultage, Outline, Contour, Smooth, M, N, Times, XMin, YMin, XMax, YMax, Auto,ZMin,ZMax,CurveSpace,LableSpace,IsLableOutType,LableOutMinValue,LableOutMaxValue,IsOutLineZ,OutLineZ,IsModelOutType,ModelOutMinValue,ModelOutMaxValue,(int)CreateType,(int)IsAddSlantWell,IsConverType,ConvergentFillValue,ConvergentRadius);
+                string headstr = string.Format("[pages]\r\ninput={0}\r\noutput={1}\r\nfaultage={2}\r\noutline={3}\r\ncontour={4}\r\nsmooth={5}\r\nm={6}\r\nn={7}\r\ntimes={8}\r\nxmin={9}\r\nymin={10}\r\nxmax={11}\r\nymax={12}\r\nauto={13}\r\nzmin={14}\r\nzmax={15}\r\n[curve]\r\ncurveSpace={16}\r\nlableSpace={17}\r\noutType ={18}\r\noutMinValue ={19}\r\noutMaxValue ={20} \r\nIsOutLineZ ={21}\r\nOutLineZ ={22}\r\n[model]\r\noutType ={23}\r\noutMinValue ={24}\r\noutMaxValue ={25} \r\n[other]\r\ncreateType={26}\r\n\r\nIsAddSlantWell={27}\r\nDepthType={31}\r\n[conver]\r\nconverType={28}\r\nconvergentFillValue ={29}\r\nconvergentRadius ={30}", Input, Output, Faultage, Outline, Contour, Smooth, M, N, Times, XMin, YMin, XMax, YMax, Auto,ZMin,ZMax,CurveSpace,LableSpace,IsLableOutType,LableOutMinValue,LableOutMaxValue,IsOutLineZ,OutLineZ,IsModelOutType,ModelOutMinValue,ModelOutMaxValue,(int)CreateType,(int)IsAddSlantWell,IsConverType,ConvergentFillValue,ConvergentRadius,DepthType);
                 sWriter.Write(headstr);
             }
 

@@ -44,9 +44,8 @@ namespace Construction.BatchCreateMap
             set
             {
                 m = value;
-                // Divides the extent by the cell count, while ComputeStep divides by M - 1, so the
-                // two give different steps for the same M.
-                xStep = (XMax - XMin) / value;
+                // M counts nodes, so the extent spans M - 1 steps, as in ComputeStep.
+                xStep = (XMax - XMin) / (value - 1);
             }
         }
 
@@ -63,9 +62,9 @@ namespace Construction.BatchCreateMap
             set
             {
                 n = value;
-                // N = 0 makes this an infinite or NaN step instead of throwing, since the division
+                // N = 1 makes this an infinite or NaN step instead of throwing, since the division
                 // is in double.
-                yStep = (YMax - YMin) / value;
+                yStep = (YMax - YMin) / (value - 1);
             }
         }
 
