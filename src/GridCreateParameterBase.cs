@@ -4,7 +4,7 @@ namespace Construction.BatchCreateMap
     using System.ComponentModel;
 
     /// <summary>
-    /// Grid settings edited in a property sheet; the step and cell-count setters update each other,
+    /// Grid settings edited in a property sheet; the step and node-count setters update each other,
     /// so the extent (XMin..YMax) must be set before M, N, XStep or YStep.
     /// </summary>
     public class GridCreateParameterBase
