@@ -230,7 +230,10 @@ namespace Construction.BatchCreateMap
             IsConverType = other.IsConverType;
             ConvergentFillValue = other.ConvergentFillValue;
             ConvergentRadius = other.ConvergentRadius;
-            // M and N follow from XStep and YStep above.
+            // M and N are copied as they are: the XStep and YStep setters above derive them from
+            // the extent, which gives 0 when the extent is blank.
+            m = other.M;
+            n = other.N;
             IsAddSlantWell = other.IsAddSlantWell;
             IsOutLineZ = other.IsOutLineZ;
             OutLineZ = other.OutLineZ; 

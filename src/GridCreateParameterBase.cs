@@ -10,9 +10,9 @@ namespace Construction.BatchCreateMap
     public class GridCreateParameterBase
     {
         // 网格行数和列数（默认值分别为40和80）
-        private int m = 80;
+        protected int m = 80;
 
-        private int n = 40;
+        protected int n = 40;
 
         // 网格x、y方向的步长
         private double xStep;

@@ -99,6 +99,14 @@ namespace Construction.BatchCreateMap.Tests
                 Assert.Equal(10, parameter.XStep, 9);
                 Assert.Equal(10, parameter.YStep, 9);
             }
+
+            // A file with m and n but its extent left blank: the clone keeps m and n too.
+            File.WriteAllText(path, File.ReadAllText(path).Replace("xmin=0\r\nymin=0\r\nxmax=100\r\nymax=50", "xmin=\r\nymin=\r\nxmax=\r\nymax="), Encoding.Unicode);
+            read = new GridCreateParameter(path) { DataRootPath = root };
+            Assert.True(read.ReadData());
+            clone = read.Clone();
+            Assert.Equal((11, 6), (read.M, read.N));
+            Assert.Equal((11, 6), (clone.M, clone.N));
         }
 
         [Fact]
