@@ -462,14 +462,14 @@ namespace Construction.BatchCreateMap
             {
                 addSlantWell = "是";
             }
-            IsAddSlantWell = GetVauleByType<ConverType>(addSlantWell);
+            IsAddSlantWell = GetValueByType<ConverType>(addSlantWell);
 
             string strDepthType = file["other"]["DepthType"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "0";
             }
-            DepthType = GetVauleByType<int>(strDepthType);
+            DepthType = GetValueByType<int>(strDepthType);
 
             strDepthType = file["curve"]["outType"];
             if (string.IsNullOrEmpty(strDepthType))
@@ -478,49 +478,49 @@ namespace Construction.BatchCreateMap
             }
              // The literals "是", "否" and "与网格同步" match enum names because WriteData formats these
              // enums by name.
-             IsLableOutType = GetVauleByType<ConverLableType>(strDepthType);
+             IsLableOutType = GetValueByType<ConverLableType>(strDepthType);
 
             strDepthType = file["curve"]["outMinValue"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "0";
             }
-            LableOutMinValue = GetVauleByType<double>(strDepthType);
+            LableOutMinValue = GetValueByType<double>(strDepthType);
 
             strDepthType = file["curve"]["outMaxValue"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "0";
             }
-            LableOutMaxValue = GetVauleByType<double>(strDepthType);
+            LableOutMaxValue = GetValueByType<double>(strDepthType);
 
             strDepthType = file["model"]["outType"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "否";
             }
-            IsModelOutType = GetVauleByType<ConverGridType>(strDepthType);
+            IsModelOutType = GetValueByType<ConverGridType>(strDepthType);
 
             strDepthType = file["model"]["outMinValue"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "0";
             }
-            ModelOutMinValue = GetVauleByType<double>(strDepthType);
+            ModelOutMinValue = GetValueByType<double>(strDepthType);
 
             strDepthType = file["model"]["outMaxValue"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "0";
             }
-            ModelOutMaxValue = GetVauleByType<double>(strDepthType);
+            ModelOutMaxValue = GetValueByType<double>(strDepthType);
 
             strDepthType = file["conver"]["converType"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "否";
             }
-            IsConverType = GetVauleByType<ConverType>(strDepthType);
+            IsConverType = GetValueByType<ConverType>(strDepthType);
 
             strDepthType = file["conver"]["convergentRadius"];
             if (string.IsNullOrEmpty(strDepthType))
@@ -528,14 +528,14 @@ namespace Construction.BatchCreateMap
                 strDepthType = "0";
             }
             // A missing radius reads as 0 here, not the property default of 10.
-            ConvergentRadius = GetVauleByType<double>(strDepthType);
+            ConvergentRadius = GetValueByType<double>(strDepthType);
 
             strDepthType = file["conver"]["convergentFillValue"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "0";
             }
-            ConvergentFillValue = GetVauleByType<double>(strDepthType);
+            ConvergentFillValue = GetValueByType<double>(strDepthType);
 
 
             strDepthType = file["curve"]["IsOutLineZ"];
@@ -543,14 +543,14 @@ namespace Construction.BatchCreateMap
             {
                 strDepthType = "否";
             }
-            IsOutLineZ = GetVauleByType<ConverType>(strDepthType);
+            IsOutLineZ = GetValueByType<ConverType>(strDepthType);
 
             strDepthType = file["curve"]["OutLineZ"];
             if (string.IsNullOrEmpty(strDepthType))
             {
                 strDepthType = "0";
             }
-            OutLineZ = GetVauleByType<double>(strDepthType);
+            OutLineZ = GetValueByType<double>(strDepthType);
 
             // This second read wins: the stored value is parsed as an integer and a missing key
             // means 1. Text such as "是" makes Convert.ToInt32 throw.
@@ -568,7 +568,7 @@ namespace Construction.BatchCreateMap
         /// Trims and converts for double, int and the three enums; empty text gives 0 for numbers,
         /// unmatched text gives 否, and any other type returns default(T). Bad numeric text throws.
         /// </summary>
-        private T GetVauleByType<T>(string input)
+        private T GetValueByType<T>(string input)
         {
             input = input.Trim();
             object res = default(T);
