@@ -464,93 +464,93 @@ namespace Construction.BatchCreateMap
             }
             IsAddSlantWell = GetValueByType<ConverType>(addSlantWell);
 
-            string strDepthType = file["other"]["DepthType"];
-            if (string.IsNullOrEmpty(strDepthType))
+            string value = file["other"]["DepthType"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "0";
+                value = "0";
             }
-            DepthType = GetValueByType<int>(strDepthType);
+            DepthType = GetValueByType<int>(value);
 
-            strDepthType = file["curve"]["outType"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["curve"]["outType"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "否";
+                value = "否";
             }
              // The literals "是", "否" and "与网格同步" match enum names because WriteData formats these
              // enums by name.
-             IsLableOutType = GetValueByType<ConverLableType>(strDepthType);
+             IsLableOutType = GetValueByType<ConverLableType>(value);
 
-            strDepthType = file["curve"]["outMinValue"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["curve"]["outMinValue"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "0";
+                value = "0";
             }
-            LableOutMinValue = GetValueByType<double>(strDepthType);
+            LableOutMinValue = GetValueByType<double>(value);
 
-            strDepthType = file["curve"]["outMaxValue"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["curve"]["outMaxValue"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "0";
+                value = "0";
             }
-            LableOutMaxValue = GetValueByType<double>(strDepthType);
+            LableOutMaxValue = GetValueByType<double>(value);
 
-            strDepthType = file["model"]["outType"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["model"]["outType"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "否";
+                value = "否";
             }
-            IsModelOutType = GetValueByType<ConverGridType>(strDepthType);
+            IsModelOutType = GetValueByType<ConverGridType>(value);
 
-            strDepthType = file["model"]["outMinValue"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["model"]["outMinValue"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "0";
+                value = "0";
             }
-            ModelOutMinValue = GetValueByType<double>(strDepthType);
+            ModelOutMinValue = GetValueByType<double>(value);
 
-            strDepthType = file["model"]["outMaxValue"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["model"]["outMaxValue"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "0";
+                value = "0";
             }
-            ModelOutMaxValue = GetValueByType<double>(strDepthType);
+            ModelOutMaxValue = GetValueByType<double>(value);
 
-            strDepthType = file["conver"]["converType"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["conver"]["converType"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "否";
+                value = "否";
             }
-            IsConverType = GetValueByType<ConverType>(strDepthType);
+            IsConverType = GetValueByType<ConverType>(value);
 
-            strDepthType = file["conver"]["convergentRadius"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["conver"]["convergentRadius"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "0";
+                value = "0";
             }
             // A missing radius reads as 0 here, not the property default of 10.
-            ConvergentRadius = GetValueByType<double>(strDepthType);
+            ConvergentRadius = GetValueByType<double>(value);
 
-            strDepthType = file["conver"]["convergentFillValue"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["conver"]["convergentFillValue"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "0";
+                value = "0";
             }
-            ConvergentFillValue = GetValueByType<double>(strDepthType);
+            ConvergentFillValue = GetValueByType<double>(value);
 
 
-            strDepthType = file["curve"]["IsOutLineZ"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["curve"]["IsOutLineZ"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "否";
+                value = "否";
             }
-            IsOutLineZ = GetValueByType<ConverType>(strDepthType);
+            IsOutLineZ = GetValueByType<ConverType>(value);
 
-            strDepthType = file["curve"]["OutLineZ"];
-            if (string.IsNullOrEmpty(strDepthType))
+            value = file["curve"]["OutLineZ"];
+            if (string.IsNullOrEmpty(value))
             {
-                strDepthType = "0";
+                value = "0";
             }
-            OutLineZ = GetValueByType<double>(strDepthType);
+            OutLineZ = GetValueByType<double>(value);
 
             // This second read wins: the stored value is parsed as an integer and a missing key
             // means 1. Text such as "是" makes Convert.ToInt32 throw.
