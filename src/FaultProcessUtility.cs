@@ -1,8 +1,3 @@
-using IniParser;
-using IniParser.Model;
-
-using UtfUnknown;
-
 namespace Construction.BatchCreateMap
 {
     /// <summary>
