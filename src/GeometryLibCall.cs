@@ -16,7 +16,7 @@ namespace Construction.BatchCreateMap
         /// <summary>
         ///GeoSigmaDraw文件名
         /// </summary>
-        private const string DLL_FILE2 = "GeoSigmaDraw.dll";
+        private const string DLL_FILE_GeoSigmaDraw = "GeoSigmaDraw.dll";
         /// <summary>
         /// 挖孔 
         /// </summary>
@@ -32,7 +32,7 @@ namespace Construction.BatchCreateMap
         /// <param name="curve2"></param>
         /// <param name="mode">0:只做相接处理;1:增加曲线边界线;2:曲线边界线</param>
         /// <returns></returns>
-        [DllImport(DLL_FILE2, EntryPoint = "MergeCurve", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(DLL_FILE_GeoSigmaDraw, EntryPoint = "MergeCurve", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         public static extern IntPtr MergeCurve(string curve1, string curve2, string mode);
     }
 }
