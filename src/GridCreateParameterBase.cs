@@ -76,10 +76,10 @@ namespace Construction.BatchCreateMap
         {
             get
             {
-                int N2 = (int)Math.Pow(2, Times);
+                int factor = (int)Math.Pow(2, Times);
                 // Each pass halves the spacing between nodes, so n nodes become n*2^Times -
                 // (2^Times - 1). With n = 40 and Times = 3: 40*8 - 7 = 313.
-                return n * N2 - (N2 - 1);
+                return n * factor - (factor - 1);
             }
         }
 
@@ -91,8 +91,8 @@ namespace Construction.BatchCreateMap
         {
             get
             {
-                int N2 = (int)Math.Pow(2, Times);
-                return m * N2 - (N2 - 1);
+                int factor = (int)Math.Pow(2, Times);
+                return m * factor - (factor - 1);
             }
         }
 
